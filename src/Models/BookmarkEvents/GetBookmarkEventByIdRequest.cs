@@ -1,0 +1,10 @@
+using System.Runtime.Serialization;
+using System.Text.Json.Serialization;
+
+namespace CYVITIX.Bookmarking.Contract.Models.BookmarkEvents;
+
+[DataContract]
+public class GetBookmarkEventByIdRequest
+{
+    [DataMember(Order = 1), JsonIgnore] public string Id { get; set; } = string.Empty;
+}

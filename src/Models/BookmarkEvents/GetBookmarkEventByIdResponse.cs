@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+using System.Text.Json.Serialization;
+using CYVITIX.Service.Base.Models;
+using CYVITIX.Service.Base.Models.Responses;
+
+namespace CYVITIX.Bookmarking.Contract.Models.BookmarkEvents;
+
+[DataContract]
+public class GetBookmarkEventByIdResponse : GrpcResponse
+{
+    public GetBookmarkEventByIdResponse(BookmarkEventData bookmarkEvent) => BookmarkEvent = bookmarkEvent;
+    public GetBookmarkEventByIdResponse(GrpcError error) => Error = error;
+    protected GetBookmarkEventByIdResponse() { }
+
+    [JsonIgnore]
+    [DataMember(Order = 1)]
+    public override GrpcError? Error { get; set; }
+
+    [DataMember(Order = 2)]
+    public BookmarkEventData? BookmarkEvent { get; set; }
+}

@@ -1,0 +1,44 @@
+    using System.Runtime.Serialization;
+    using CYVITIX.Service.Base.Models;
+    using CYVITIX.Service.Base.Models.Request;
+    using CYVITIX.Service.Base.Models.Responses;
+    using JsonIgnoreAttribute = System.Text.Json.Serialization.JsonIgnoreAttribute;
+    
+    namespace CYVITIX.Bookmarking.Contract.Models.BookmarkQuestion;
+    
+    [DataContract]
+    public class CreateBookmarkCreationQuestionRequest
+    {
+        [DataMember(Order = 1)]
+        public string Name { get; set; } = string.Empty;
+    
+        [DataMember(Order = 2)]
+        public string? Description { get; set; }
+    
+        [DataMember(Order = 3)]
+        public string Type { get; set; } = "choice";
+    
+        [DataMember(Order = 4)]
+        public bool Required { get; set; } = true;
+    
+        [DataMember(Order = 5)]
+        public string ParamCode { get; set; } = string.Empty;
+    
+        [DataMember(Order = 6)]
+        public List<string> Choices { get; set; } = [];
+    
+        [DataMember(Order = 7)]
+        public string? Placeholder { get; set; }
+    
+        [DataMember(Order = 8)]
+        public int DisplayOrder { get; set; } = 0;
+
+        [DataMember(Order = 9)]
+        public bool IsActive { get; set; } = true;
+
+        [DataMember(Order = 10)]
+        public bool AllowMultiple { get; set; } = true;
+
+        [DataMember(Order = 11)]
+        public string TenantCode { get; set; } = string.Empty;
+    }
