@@ -9,7 +9,7 @@
     [DataContract]
     public class CreateBookmarkEventResponse(BookmarkEventData bookmarkEvent) : GrpcResponse
     {
-        public CreateBookmarkEventResponse(GrpcError error) : this(null!)
+        public CreateBookmarkEventResponse(GrpcError error) : this((BookmarkEventData)null!)
         {
             Error = error;
         }
@@ -17,7 +17,7 @@
         /// <summary>
         /// Used only for swagger generation
         /// </summary>
-        protected CreateBookmarkEventResponse() : this(null!) { }
+        protected CreateBookmarkEventResponse() : this((BookmarkEventData)null!) { }
     
         [JsonIgnore]
         [DataMember(Order = 1)]

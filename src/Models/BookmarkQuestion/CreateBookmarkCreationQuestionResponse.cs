@@ -9,7 +9,7 @@
     [DataContract]
     public class CreateBookmarkCreationQuestionResponse(BookmarkCreationQuestionData data) : GrpcResponse
     {
-        public CreateBookmarkCreationQuestionResponse(GrpcError error) : this(default)
+        public CreateBookmarkCreationQuestionResponse(GrpcError error) : this(default(BookmarkCreationQuestionData)!)
         {
             Error = error;
         }
@@ -17,7 +17,7 @@
         /// <summary>
         /// Used only for swagger generation
         /// </summary>
-        protected CreateBookmarkCreationQuestionResponse() : this(default) { }
+        protected CreateBookmarkCreationQuestionResponse() : this(default(BookmarkCreationQuestionData)!) { }
     
         [JsonIgnore]
         [DataMember(Order = 1)]

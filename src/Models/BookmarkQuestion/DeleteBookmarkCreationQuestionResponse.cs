@@ -9,7 +9,7 @@
     [DataContract]
     public class DeleteBookmarkCreationQuestionResponse(bool isDeleted) : GrpcResponse
     {
-        public DeleteBookmarkCreationQuestionResponse(GrpcError error) : this(default)
+        public DeleteBookmarkCreationQuestionResponse(GrpcError error) : this(default(bool))
         {
             Error = error;
         }
@@ -17,7 +17,7 @@
         /// <summary>
         /// Used only for swagger generation
         /// </summary>
-        protected DeleteBookmarkCreationQuestionResponse() : this(default) { }
+        protected DeleteBookmarkCreationQuestionResponse() : this(default(bool)) { }
     
         [JsonIgnore]
         [DataMember(Order = 1)]

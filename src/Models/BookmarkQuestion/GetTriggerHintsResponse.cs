@@ -11,7 +11,7 @@
     [DataContract]
     public class GetTriggerHintsResponse(string bookmarkId) : GrpcResponse
     {
-        public GetTriggerHintsResponse(GrpcError error) : this(default!)
+        public GetTriggerHintsResponse(GrpcError error) : this(default(string)!)
         {
             Error = error;
         }
@@ -19,7 +19,7 @@
         /// <summary>
         /// Used only for swagger generation
         /// </summary>
-        protected GetTriggerHintsResponse() : this(default!) { }
+        protected GetTriggerHintsResponse() : this(default(string)!) { }
     
         [JsonIgnore]
         [DataMember(Order = 1)]

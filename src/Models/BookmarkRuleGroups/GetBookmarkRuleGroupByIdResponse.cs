@@ -9,7 +9,7 @@
     [DataContract]
     public class GetBookmarkRuleGroupByIdResponse(BookmarkRuleGroupData bookmarkRuleGroup) : GrpcResponse
     {
-        public GetBookmarkRuleGroupByIdResponse(GrpcError error) : this(default)
+        public GetBookmarkRuleGroupByIdResponse(GrpcError error) : this(default(BookmarkRuleGroupData)!)
         {
             Error = error;
         }
@@ -17,7 +17,7 @@
         /// <summary>
         /// Used only for swagger generation
         /// </summary>
-        protected GetBookmarkRuleGroupByIdResponse() : this(default) { }
+        protected GetBookmarkRuleGroupByIdResponse() : this(default(BookmarkRuleGroupData)!) { }
     
         [JsonIgnore]
         [DataMember(Order = 1)]

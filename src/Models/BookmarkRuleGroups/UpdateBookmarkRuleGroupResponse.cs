@@ -8,7 +8,7 @@
     [DataContract]
     public class UpdateBookmarkRuleGroupResponse(BookmarkRuleGroupData bookmarkRuleGroup) : GrpcResponse
     {
-        public UpdateBookmarkRuleGroupResponse(GrpcError error) : this(default)
+        public UpdateBookmarkRuleGroupResponse(GrpcError error) : this(default(BookmarkRuleGroupData)!)
         {
             Error = error;
         }
@@ -16,7 +16,7 @@
         /// <summary>
         /// Used only for swagger generation
         /// </summary>
-        protected UpdateBookmarkRuleGroupResponse() : this(default) { }
+        protected UpdateBookmarkRuleGroupResponse() : this(default(BookmarkRuleGroupData)!) { }
     
         [JsonIgnore]
         [DataMember(Order = 1)]
