@@ -4,6 +4,7 @@
  */
 using System.Net;
 using Microsoft.AspNetCore.Server.Kestrel.Core;
+using CYVITIX.Service.Base.Services.Discovery;
 using ProtoBuf.Grpc.Server;
 
 namespace CYVITIX.Bookmarking.Stub;
@@ -16,6 +17,7 @@ public static class BookmarkingServer
         int port = builder.Configuration.GetValue("Port", 5055);
         builder.WebHost.ConfigureKestrel(kestrel =>
             kestrel.Listen(IPAddress.Loopback, port, listen => listen.Protocols = HttpProtocols.Http2));
+        builder.Services.AddSingleton(GrpcSerialization.Binder);
         builder.Services.AddCodeFirstGrpc();
         builder.Services.AddSingleton<Store>();
 

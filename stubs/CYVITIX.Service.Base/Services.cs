@@ -8,6 +8,8 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using ProtoBuf.Grpc.Client;
+using ProtoBuf.Grpc.Configuration;
+using ProtoBuf.Meta;
 
 namespace CYVITIX.Service.Base.Services.Context
 {
@@ -29,6 +31,22 @@ namespace CYVITIX.Service.Base.Services.Context
 
 namespace CYVITIX.Service.Base.Services.Discovery
 {
+    /// <summary>
+    /// The protobuf-net setting that clients and servers share: every value is written, zero and false
+    /// included, so a member whose initializer is not zero (<c>IsActive = true</c>) keeps a false that is sent.
+    /// </summary>
+    public static class GrpcSerialization
+    {
+        static GrpcSerialization()
+        {
+            RuntimeTypeModel model = RuntimeTypeModel.Create();
+            model.UseImplicitZeroDefaults = false;
+            Binder = BinderConfiguration.Create([ProtoBufMarshallerFactory.Create(model)]);
+        }
+
+        public static BinderConfiguration Binder { get; }
+    }
+
     public interface IDiscoverableService<T> where T : class
     {
         /// <summary>A client of the service, or null when discovery knows no address for it.</summary>
@@ -61,7 +79,7 @@ namespace CYVITIX.Service.Base.Services.Discovery
                     {
                         LoggerFactory = services.GetService<ILoggerFactory>()
                     });
-                    _client = (address, channel.CreateGrpcService<T>());
+                    _client = (address, channel.CreateGrpcService<T>(ClientFactory.Create(GrpcSerialization.Binder)));
                 }
 
                 return Task.FromResult(_client.Value.Client);
