@@ -15,7 +15,7 @@ public interface IModule
 
 /// <summary>Registers the class as one singleton for every interface it implements.</summary>
 [AttributeUsage(AttributeTargets.Class, Inherited = false)]
-public sealed class SingletonServiceAttribute(bool isDefault = true) : Attribute
+public sealed class SingletonServiceAttribute(bool isDefault) : Attribute
 {
     /// <summary>A default registration gives way to one made before it.</summary>
     public bool IsDefault { get; } = isDefault;
