@@ -31,6 +31,8 @@ public class CsvMappingTests
         Assert.Equal(["User", "Manager"], greeting.Notifiers);
         Assert.Equal(["Sms", "Email"], greeting.Actions);
         Assert.Equal((0.75, true, false, 3), (greeting.Threshold, greeting.IsActive, greeting.IsFavorite, greeting.CaptureLimit));
+        Assert.Equal(("keyword", "agent", "Bookmark", "red", "star", "public", "Hi there"),
+            (greeting.RuleType, greeting.Channel, greeting.BookmarkType, greeting.Colour, greeting.Icon, greeting.Visibility, greeting.Content));
         var farewell = rules[1];
         Assert.Equal(4, farewell.RowNumber);
         Assert.Equal((null, null, null), (farewell.Threshold, farewell.IsActive, farewell.CaptureLimit));
