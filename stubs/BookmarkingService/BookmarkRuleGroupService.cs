@@ -3,6 +3,7 @@
  * rising long, with their assignments and the caller as creator.
  */
 using CYVITIX.Bookmarking.Contract.Models.BookmarkRuleGroups;
+using CYVITIX.Bookmarking.Contract.Models.BookmarkRules;
 using CYVITIX.Bookmarking.Contract.Services;
 using CYVITIX.Service.Base.Models.Responses;
 using ProtoBuf.Grpc;
@@ -88,7 +89,7 @@ public class BookmarkRuleGroupService(Store store) : IBookmarkRuleGroupService
         group.IsActive = isActive;
         group.Items = ruleIds
             .Select(id => store.Rules.Find(rule => rule.Id == id))
-            .OfType<Contract.Models.BookmarkRules.BookmarkRuleData>()
+            .OfType<BookmarkRuleData>()
             .Select((rule, position) => Store.Copy(rule, new BookmarkRuleGroupItemData { BookmarkRuleId = rule.Id!, Priority = position }))
             .ToList();
         group.Assignments = assignments

@@ -54,8 +54,12 @@ public class Store
         {
             PropertyInfo? target = typeof(T).GetProperty(source.Name);
             object? value = source.GetValue(from);
-            Type targetType = target == null ? typeof(void) : Nullable.GetUnderlyingType(target.PropertyType) ?? target.PropertyType;
-            if (value != null && target is { CanWrite: true } && targetType.IsInstanceOfType(value))
+            if (value == null || target is not { CanWrite: true })
+            {
+                continue;
+            }
+
+            if ((Nullable.GetUnderlyingType(target.PropertyType) ?? target.PropertyType).IsInstanceOfType(value))
             {
                 target.SetValue(to, value);
             }
