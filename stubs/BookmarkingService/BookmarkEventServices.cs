@@ -46,16 +46,14 @@ public class BookmarkEventActionService(Store store) : IBookmarkEventActionServi
 {
     public Task<GetBookmarkEventActionsResponse> GetBookmarkEventActionsAsync(GetBookmarkEventActionsRequest request, CallContext context = default)
     {
-        var paged = request.PagedData ?? new();
         lock (store.Gate)
         {
             IEnumerable<BookmarkEventActionData> matches = store.EventActions.Where(action =>
                 (string.IsNullOrEmpty(request.ActionType) || action.ActionType == request.ActionType)
                 && (string.IsNullOrEmpty(request.Status) || action.Status == request.Status)
                 && (string.IsNullOrEmpty(request.CallId) || action.CallId == request.CallId));
-            BookmarkEventActionData[] page = Store.Page(matches, paged.Offset, paged.Limit, out int count);
-            return Task.FromResult(new GetBookmarkEventActionsResponse(page,
-                new PaginationData { Count = (uint)count, Offset = paged.Offset, Limit = paged.Limit }));
+            BookmarkEventActionData[] page = Store.Page(matches, request.PagedData, out PaginationData pagination);
+            return Task.FromResult(new GetBookmarkEventActionsResponse(page, pagination));
         }
     }
 

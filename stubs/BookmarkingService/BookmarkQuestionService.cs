@@ -74,16 +74,14 @@ public class BookmarkQuestionService(Store store) : IBookmarkQuestionService
 
     public Task<GetBookmarkCreationQuestionsResponse> GetBookmarkCreationQuestionsAsync(GetBookmarkCreationQuestionsRequest request, CallContext context = default)
     {
-        var paged = request.PagedData ?? new();
         lock (store.Gate)
         {
             IEnumerable<BookmarkCreationQuestionData> matches = store.Questions
                 .Where(q => (string.IsNullOrEmpty(request.TenantCode) || store.QuestionTenants[q.Id] == request.TenantCode)
                             && (request.OnlyActive != true || q.IsActive))
                 .OrderBy(q => q.DisplayOrder);
-            BookmarkCreationQuestionData[] page = Store.Page(matches, paged.Offset, paged.Limit, out int count);
-            return Task.FromResult(new GetBookmarkCreationQuestionsResponse(page,
-                new PaginationData { Count = (uint)count, Offset = paged.Offset, Limit = paged.Limit }));
+            BookmarkCreationQuestionData[] page = Store.Page(matches, request.PagedData, out PaginationData pagination);
+            return Task.FromResult(new GetBookmarkCreationQuestionsResponse(page, pagination));
         }
     }
 

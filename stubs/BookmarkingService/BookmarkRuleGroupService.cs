@@ -67,7 +67,6 @@ public class BookmarkRuleGroupService(Store store) : IBookmarkRuleGroupService
 
     public Task<GetAllBookmarkRuleGroupsResponse> GetAllBookmarkRuleGroupsAsync(GetAllBookmarkRuleGroupsRequest request, CallContext context = default)
     {
-        var paged = request.PagedData ?? new();
         lock (store.Gate)
         {
             IEnumerable<BookmarkRuleGroupData> matches = store.RuleGroups.Where(group =>
@@ -76,9 +75,8 @@ public class BookmarkRuleGroupService(Store store) : IBookmarkRuleGroupService
                 && (string.IsNullOrEmpty(request.AssignType) || group.Assignments.Any(a => a.AssignType == request.AssignType))
                 && (string.IsNullOrEmpty(request.AssignId) || group.Assignments.Any(a => a.AssignId == request.AssignId))
                 && (string.IsNullOrEmpty(request.BookmarkRuleId) || group.Items.Any(i => i.BookmarkRuleId == request.BookmarkRuleId)));
-            BookmarkRuleGroupData[] page = Store.Page(matches, paged.Offset, paged.Limit, out int count);
-            return Task.FromResult(new GetAllBookmarkRuleGroupsResponse(page,
-                new PaginationData { Count = (uint)count, Offset = paged.Offset, Limit = paged.Limit }));
+            BookmarkRuleGroupData[] page = Store.Page(matches, request.PagedData, out PaginationData pagination);
+            return Task.FromResult(new GetAllBookmarkRuleGroupsResponse(page, pagination));
         }
     }
 

@@ -87,7 +87,6 @@ public class BookmarkRuleService(Store store) : IBookmarkRuleService
 
     public Task<GetAllBookmarkRulesResponse> GetAllBookmarkRulesAsync(GetAllBookmarkRulesRequest request, CallContext context = default)
     {
-        var paged = request.PagedData ?? new();
         lock (store.Gate)
         {
             IEnumerable<BookmarkRuleData> matches = store.Rules.Where(rule =>
@@ -95,9 +94,8 @@ public class BookmarkRuleService(Store store) : IBookmarkRuleService
                 && (request.OnlyInactive != true || rule.IsActive != true)
                 && (string.IsNullOrEmpty(request.RuleType) || rule.RuleType == request.RuleType)
                 && (request.OnlyFavorites != true || rule.IsFavorite == true));
-            BookmarkRuleData[] page = Store.Page(matches, paged.Offset, paged.Limit, out int count);
-            return Task.FromResult(new GetAllBookmarkRulesResponse(page,
-                new PaginationData { Count = (uint)count, Offset = paged.Offset, Limit = paged.Limit }));
+            BookmarkRuleData[] page = Store.Page(matches, request.PagedData, out PaginationData pagination);
+            return Task.FromResult(new GetAllBookmarkRulesResponse(page, pagination));
         }
     }
 

@@ -11,6 +11,8 @@ using CYVITIX.Bookmarking.Contract.Models.BookmarkRuleGroups;
 using CYVITIX.Bookmarking.Contract.Models.BookmarkRules;
 using CYVITIX.Service.Base.Constants;
 using CYVITIX.Service.Base.Models;
+using CYVITIX.Service.Base.Models.Request;
+using CYVITIX.Service.Base.Models.Responses;
 using CYVITIX.Service.Base.Services.Context;
 using Grpc.Core;
 using ProtoBuf.Grpc;
@@ -74,6 +76,15 @@ public class Store
         List<T> all = matches.ToList();
         count = all.Count;
         return all.Skip((int)Math.Min(offset, int.MaxValue)).Take((int)Math.Min(limit, int.MaxValue)).ToArray();
+    }
+
+    /// <summary>One page of the matches as a paged request asks for it (none given: the request's defaults), with its pagination.</summary>
+    public static T[] Page<T>(IEnumerable<T> matches, GrpcPagedRequest? paged, out PaginationData pagination)
+    {
+        paged ??= new GrpcPagedRequest();
+        T[] page = Page(matches, paged.Offset, paged.Limit, out int count);
+        pagination = new PaginationData { Count = (uint)count, Offset = paged.Offset, Limit = paged.Limit };
+        return page;
     }
 
     public static bool Contains(string? text, string term) => text?.Contains(term, StringComparison.OrdinalIgnoreCase) == true;
