@@ -9,10 +9,10 @@ public class NullableBoolConverter : ITypeConverter<bool?>
 {
     public bool TryConvert(ReadOnlySpan<char> value, out bool? result)
     {
-        // An empty cell succeeds as false, never null.
+        // An empty cell succeeds as null.
         if (value.IsEmpty)
         {
-            result = false;
+            result = null;
             return true;
         }
 

@@ -92,6 +92,7 @@ public class CsvMappingTests
         Assert.True(new Models.NullableBoolConverter().TryConvert(" ", out var noBool) && noBool == null);
         Assert.True(new Models.NullableBoolConverter().TryConvert("FALSE", out var falseBool) && falseBool == false);
         Assert.False(new Models.NullableBoolConverter().TryConvert("yes", out _));
+        Assert.True(new global::NullableBoolConverter().TryConvert("", out var emptyBool) && emptyBool == null);
         Assert.True(new OptionalBoolConverter().TryConvert("", out var optionalBool) && optionalBool == false);
         Assert.False(new OptionalBoolConverter().TryConvert(" true", out _));
 
