@@ -14,9 +14,6 @@ public class BookmarkEventTests(GatewayFixture fixture)
 
     private T Discoverable<T>() where T : class => fixture.Gateway.Services.GetRequiredService<IDiscoverableService<T>>().GetServiceAsync().Result;
 
-    private async Task<string> CreateRule(object rule) =>
-        (await _client.Post("api/v1/bookmarkrule", rule)).Body!["bookmarkRule"]!["id"]!.GetValue<string>();
-
     private async Task<BookmarkEventData> CreateEvent(string callId, string ruleId, double offset, DateTime timestamp)
     {
         CreateBookmarkEventResponse response = await Discoverable<IBookmarkEventService>().CreateBookmarkEventAsync(
@@ -43,7 +40,7 @@ public class BookmarkEventTests(GatewayFixture fixture)
     [Fact]
     public async Task EventsCreatedThroughTheDiscoverableClientAreStored()
     {
-        string ruleId = await CreateRule(new { name = "Stored", actions = new[] { "Sms" } });
+        string ruleId = await _client.CreateRule(new { name = "Stored", actions = new[] { "Sms" } });
 
         BookmarkEventData created = await CreateEvent($"call-{Guid.NewGuid()}", ruleId, 3, DateTime.UtcNow);
 
@@ -56,8 +53,8 @@ public class BookmarkEventTests(GatewayFixture fixture)
     public async Task TriggeredBookmarksAreBuiltFromTheEventsAndTheirRules()
     {
         string callId = $"call-{Guid.NewGuid()}", otherCall = $"call-{Guid.NewGuid()}";
-        string ruleId = await CreateRule(new { name = "Refund", colour = "red", icon = "cash", bookmarkType = "Bookmark", values = new[] { "refund" }, notifiers = new[] { "Manager" }, actions = new[] { "Sms" }, content = "Offer credit" });
-        string callAssistRule = await CreateRule(new { name = "Assist", bookmarkType = "CallAssist" });
+        string ruleId = await _client.CreateRule(new { name = "Refund", colour = "red", icon = "cash", bookmarkType = "Bookmark", values = new[] { "refund" }, notifiers = new[] { "Manager" }, actions = new[] { "Sms" }, content = "Offer credit" });
+        string callAssistRule = await _client.CreateRule(new { name = "Assist", bookmarkType = "CallAssist" });
         var start = new DateTime(2026, 1, 1, 10, 0, 0, DateTimeKind.Utc);
         await CreateEvent(callId, ruleId, 12.5, start);
         await CreateEvent(callId, callAssistRule, 20, start.AddMinutes(1));
@@ -90,7 +87,7 @@ public class BookmarkEventTests(GatewayFixture fixture)
     public async Task EventActionsAreListedUpdatedAndDeleted()
     {
         string callId = $"call-{Guid.NewGuid()}";
-        string ruleId = await CreateRule(new { name = "Follow up", actions = new[] { "Sms", "Email" } });
+        string ruleId = await _client.CreateRule(new { name = "Follow up", actions = new[] { "Sms", "Email" } });
         BookmarkEventData bookmarkEvent = await CreateEvent(callId, ruleId, 5, DateTime.UtcNow);
         const string actions = "api/v1/bookmark-event-actions";
 

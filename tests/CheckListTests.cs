@@ -8,9 +8,6 @@ public class CheckListTests(GatewayFixture fixture)
 {
     private readonly HttpClient _client = fixture.Client;
 
-    private static string[] Strings(JsonNode? array, string? property = null) =>
-        array!.AsArray().Select(n => (property == null ? n : n![property])!.ToString()).ToArray();
-
     private async Task<string> CreateTemplate(string name) =>
         (await _client.Post("api/v2/bookmarktemplate", new { name, lookingFor = $"{name} talk", sources = new[] { "transcript" } })).Body!["bookmarkTemplate"]!["id"]!.GetValue<string>();
 
@@ -43,11 +40,11 @@ public class CheckListTests(GatewayFixture fixture)
             (template["name"]!.GetValue<string>(), template["colour"]!.GetValue<string>(), template["bookmarkType"]!.GetValue<string>(),
              template["triggeredBy"]!.GetValue<string>(), template["lookingFor"]!.GetValue<string>(), template["isFavorite"]!.GetValue<bool>(),
              template["captureLimit"]!.GetValue<int>()));
-        Assert.Equal(["Manager"], Strings(template["notify"]));
-        Assert.Equal(["Email", "Sms"], Strings(template["actions"]));
-        Assert.Equal(["discount", "cheaper"], Strings(template["triggers"]));
-        Assert.Equal(["transcript", "notes"], Strings(template["sources"]));
-        Assert.Equal(["Pricing"], Strings(template["bookmarkTriggers"], "name"));
+        Assert.Equal(["Manager"], Http.Strings(template["notify"]));
+        Assert.Equal(["Email", "Sms"], Http.Strings(template["actions"]));
+        Assert.Equal(["discount", "cheaper"], Http.Strings(template["triggers"]));
+        Assert.Equal(["transcript", "notes"], Http.Strings(template["sources"]));
+        Assert.Equal(["Pricing"], Http.Strings(template["bookmarkTriggers"], "name"));
         Assert.NotNull(template["createdDate"]);
 
         var (invalid, errors) = await _client.Post("api/v2/bookmarktemplate", new { name = "No focus" });
@@ -73,18 +70,18 @@ public class CheckListTests(GatewayFixture fixture)
         Assert.Equal(200, status);
         JsonNode checkList = added!["data"]!;
         string id = checkList["id"]!.GetValue<string>();
-        Assert.Equal(["Opening", "Closing"], Strings(checkList["bookmarks"], "name"));
+        Assert.Equal(["Opening", "Closing"], Http.Strings(checkList["bookmarks"], "name"));
         Assert.Equal((GatewayFixture.TenantCode, GatewayFixture.UserId), (checkList["tenantCode"]!.GetValue<string>(), checkList["createdBy"]!.GetValue<string>()));
 
         var (_, byTenant) = await _client.Get($"{v1}/{GatewayFixture.TenantCode}?limit=1000");
-        Assert.Contains(id, Strings(byTenant!["data"], "id"));
+        Assert.Contains(id, Http.Strings(byTenant!["data"], "id"));
 
         var (_, byAssignee) = await _client.Get($"{v1}/Team/{team}");
         Assert.Equal(id, byAssignee!["data"]!["id"]!.GetValue<string>());
 
         var (_, updated) = await _client.Put($"{v1}/{id}", new { name = "Renamed flow", bookmarks = new[] { new { bookmarkTemplateId = second, order = 1 } } });
         Assert.Equal(("Renamed flow", team), (updated!["data"]!["name"]!.GetValue<string>(), updated["data"]!["usedById"]!.GetValue<string>()));
-        Assert.Equal(["Closing"], Strings(updated["data"]!["bookmarks"], "name"));
+        Assert.Equal(["Closing"], Http.Strings(updated["data"]!["bookmarks"], "name"));
 
         Assert.Equal(200, (await _client.Delete($"{v1}/{id}")).Status);
         Assert.Equal(404, (await _client.Get($"{v1}/Team/{team}")).Status);
@@ -103,7 +100,7 @@ public class CheckListTests(GatewayFixture fixture)
         var (status, listed) = await _client.Get($"{v2}/{GatewayFixture.TenantCode}?searchTerm={tag.ToUpperInvariant()}&usedByType=Queue");
 
         Assert.Equal(200, status);
-        Assert.Equal([$"A {tag}", $"B {tag}"], Strings(listed!["data"], "name"));
+        Assert.Equal([$"A {tag}", $"B {tag}"], Http.Strings(listed!["data"], "name"));
         Assert.Empty((await _client.Get($"{v2}/other-tenant?searchTerm={tag}")).Body!["data"]!.AsArray());
     }
 
@@ -115,16 +112,16 @@ public class CheckListTests(GatewayFixture fixture)
         await _client.Post("api/v1/CheckList", new { name = "First", usedById = user, usedByType = "User", bookmarks = new[] { new { bookmarkTemplateId = shared, order = 1 } } });
         await _client.Post("api/v2/CheckList", new { name = "Second", usedById = user, usedByType = "User", bookmarks = new[] { new { bookmarkTemplateId = shared, order = 1 }, new { bookmarkTemplateId = extra, order = 2 } } });
 
-        Assert.Equal(["First", "Second"], Strings((await _client.Get($"api/v2/CheckList/User/{user}/all")).Body!["data"], "name"));
-        Assert.Equal([shared, extra], Strings((await _client.Get($"api/v2/CheckList/User/{user}/rules")).Body!["data"], "id"));
+        Assert.Equal(["First", "Second"], Http.Strings((await _client.Get($"api/v2/CheckList/User/{user}/all")).Body!["data"], "name"));
+        Assert.Equal([shared, extra], Http.Strings((await _client.Get($"api/v2/CheckList/User/{user}/rules")).Body!["data"], "id"));
         Assert.Empty((await _client.Get($"api/v2/CheckList/call/{callId}")).Body!["data"]!.AsArray());
 
         await _client.Post("api/v2/bookmark", new { callRecordId = callId, userId = user, transcriptionSegments = new[] { new { content = "hello", endTimeInSeconds = 9.5 } } });
 
         var (status, byCall) = await _client.Get($"api/v2/CheckList/call/{callId}");
         Assert.Equal(200, status);
-        Assert.Equal(["First", "Second"], Strings(byCall!["data"], "name"));
-        Assert.Equal(["Greeting", "Upsell"], Strings(byCall["data"]![1]!["bookmarks"], "name"));
+        Assert.Equal(["First", "Second"], Http.Strings(byCall!["data"], "name"));
+        Assert.Equal(["Greeting", "Upsell"], Http.Strings(byCall["data"]![1]!["bookmarks"], "name"));
     }
 
     [Fact]
@@ -136,7 +133,7 @@ public class CheckListTests(GatewayFixture fixture)
         var (status, first) = await _client.Post("api/v2/bookmark", new { callRecordId = callId, userId = "agent-7", bookmarkType = "Manual", transcriptionSegments = Segments(42.8) });
         Assert.Equal(200, status);
         Assert.Equal("agent-7", first!["userId"]!.GetValue<string>());
-        Assert.Equal(["start", "price?"], Strings(first["transcriptionSegments"], "content"));
+        Assert.Equal(["start", "price?"], Http.Strings(first["transcriptionSegments"], "content"));
         JsonNode bookmark = Assert.Single(first["callData"]!["bookmarks"]!.AsArray())!;
         Assert.Equal(42, bookmark["durationIntoCallInSeconds"]!.GetValue<int>());
         Assert.Equal(2, bookmark["transcriptionSegments"]!.AsArray().Count);
@@ -144,6 +141,6 @@ public class CheckListTests(GatewayFixture fixture)
 
         var (_, second) = await _client.Post("api/v2/bookmark", new { callRecordId = callId, userId = "agent-7", transcriptionSegments = Segments(60) });
         Assert.Equal(first["callData"]!["id"]!.GetValue<string>(), second!["callData"]!["id"]!.GetValue<string>());
-        Assert.Equal(["42", "60"], Strings(second["callData"]!["bookmarks"], "durationIntoCallInSeconds"));
+        Assert.Equal(["42", "60"], Http.Strings(second["callData"]!["bookmarks"], "durationIntoCallInSeconds"));
     }
 }

@@ -72,4 +72,12 @@ public static class Http
     public static Task<(int Status, JsonNode? Body)> Put(this HttpClient client, string url, object body) => client.PutAsJsonAsync(url, body).Answer();
 
     public static Task<(int Status, JsonNode? Body)> Delete(this HttpClient client, string url) => client.DeleteAsync(url).Answer();
+
+    /// <summary>Creates a bookmark rule through the gateway and answers its id.</summary>
+    public static async Task<string> CreateRule(this HttpClient client, object rule) =>
+        (await client.Post("api/v1/bookmarkrule", rule)).Body!["bookmarkRule"]!["id"]!.GetValue<string>();
+
+    /// <summary>The items of a JSON array as text, or one property of each.</summary>
+    public static string[] Strings(JsonNode? array, string? property = null) =>
+        array!.AsArray().Select(n => (property == null ? n : n![property])!.ToString()).ToArray();
 }

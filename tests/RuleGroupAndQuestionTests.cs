@@ -9,15 +9,11 @@ public class RuleGroupAndQuestionTests(GatewayFixture fixture)
     private const string Groups = "api/v1/bookmarkrulegroup", Questions = "api/v1/bookmark-question";
     private readonly HttpClient _client = fixture.Client;
 
-    private async Task<string> CreateRule(string name) =>
-        (await _client.Post("api/v1/bookmarkrule", new { name, colour = "blue", isActive = true })).Body!["bookmarkRule"]!["id"]!.GetValue<string>();
-
-    private static string[] Strings(JsonNode? array, string property) => array!.AsArray().Select(n => n![property]!.ToString()).ToArray();
-
     [Fact]
     public async Task RuleGroupIsCreatedReadUpdatedListedAndDeleted()
     {
-        string first = await CreateRule("Greeting"), second = await CreateRule("Farewell");
+        string first = await _client.CreateRule(new { name = "Greeting", colour = "blue", isActive = true });
+        string second = await _client.CreateRule(new { name = "Farewell", colour = "blue", isActive = true });
         string team = $"team-{Guid.NewGuid()}";
 
         var (status, created) = await _client.Post(Groups, new
@@ -30,15 +26,15 @@ public class RuleGroupAndQuestionTests(GatewayFixture fixture)
         JsonNode group = created!["bookmarkRuleGroup"]!;
         long id = group["id"]!.GetValue<long>();
         Assert.Equal((true, 2, GatewayFixture.UserId), (group["isActive"]!.GetValue<bool>(), group["bookmarkCount"]!.GetValue<int>(), group["createdBy"]!.GetValue<string>()));
-        Assert.Equal(["Farewell", "Greeting"], Strings(group["items"], "name"));
-        Assert.Equal(["0", "1"], Strings(group["items"], "priority"));
-        Assert.Equal(["0", "2"], Strings(group["assignments"], "priority"));
+        Assert.Equal(["Farewell", "Greeting"], Http.Strings(group["items"], "name"));
+        Assert.Equal(["0", "1"], Http.Strings(group["items"], "priority"));
+        Assert.Equal(["0", "2"], Http.Strings(group["assignments"], "priority"));
 
         var (_, read) = await _client.Get($"{Groups}/{id}");
         Assert.Equal("Sales basics", read!["bookmarkRuleGroup"]!["name"]!.GetValue<string>());
 
         var (_, updated) = await _client.Put($"{Groups}/{id}", new { name = "Sales advanced", isActive = false, bookmarkRuleIds = new[] { first }, assignments = new[] { new { assignType = "Team", assignId = team } } });
-        Assert.Equal(["Greeting"], Strings(updated!["bookmarkRuleGroup"]!["items"], "name"));
+        Assert.Equal(["Greeting"], Http.Strings(updated!["bookmarkRuleGroup"]!["items"], "name"));
         Assert.NotNull(updated["bookmarkRuleGroup"]!["modifiedDate"]);
 
         var (_, listed) = await _client.Get($"{Groups}?searchTerm=ADVANCED&isActive=false&assignType=Team&assignId={team}&bookmarkRuleId={first}");
@@ -61,15 +57,15 @@ public class RuleGroupAndQuestionTests(GatewayFixture fixture)
         await _client.Post($"{Questions}/question", new { name = "Elsewhere?", tenantCode = $"other-{tenant}" });
 
         var (_, listed) = await _client.Get($"{Questions}/questions?tenantCode={tenant}");
-        Assert.Equal([early, late], Strings(listed!["data"], "id"));
+        Assert.Equal([early, late], Http.Strings(listed!["data"], "id"));
         Assert.Equal(2, listed["pagination"]!["count"]!.GetValue<int>());
 
         var (_, updated) = await _client.Put($"{Questions}/question/{early}", new { name = "Team size now?", isActive = false, displayOrder = 1 });
         Assert.Equal(("Team size now?", false), (updated!["data"]!["name"]!.GetValue<string>(), updated["data"]!["isActive"]!.GetValue<bool>()));
-        Assert.Equal([late], Strings((await _client.Get($"{Questions}/questions?tenantCode={tenant}&onlyActive=true")).Body!["data"], "id"));
+        Assert.Equal([late], Http.Strings((await _client.Get($"{Questions}/questions?tenantCode={tenant}&onlyActive=true")).Body!["data"], "id"));
 
         Assert.Equal(200, (await _client.Delete($"{Questions}/question/{late}")).Status);
-        Assert.Equal([early], Strings((await _client.Get($"{Questions}/questions?tenantCode={tenant}")).Body!["data"], "id"));
+        Assert.Equal([early], Http.Strings((await _client.Get($"{Questions}/questions?tenantCode={tenant}")).Body!["data"], "id"));
         Assert.Equal(404, (await _client.Delete($"{Questions}/question/{late}")).Status);
     }
 
