@@ -102,7 +102,6 @@ public class BookmarkRuleService(Store store) : IBookmarkRuleService
     /// <summary>One entry per stored event whose rule exists, filled from the event and its rule.</summary>
     public Task<GetTriggeredBookmarksFromEventsResponse> GetTriggeredBookmarksFromEventsAsync(GetTriggeredBookmarksFromEventsRequest request, CallContext context = default)
     {
-        int offset = request.Offset ?? 0, limit = request.Limit ?? 25;
         lock (store.Gate)
         {
             var matches =
@@ -130,9 +129,8 @@ public class BookmarkRuleService(Store store) : IBookmarkRuleService
                     BookmarkTriggers = rule.Values!,
                     BookmarkCreatedDate = rule.CreatedDate
                 };
-            TriggeredBookmarkActivityData[] page = Store.Page(matches, offset, limit, out int count);
-            return Task.FromResult(new GetTriggeredBookmarksFromEventsResponse(page,
-                new Pagination { Count = count, Offset = offset, Limit = limit }));
+            TriggeredBookmarkActivityData[] page = Store.Page(matches, request.Offset, request.Limit, out Pagination pagination);
+            return Task.FromResult(new GetTriggeredBookmarksFromEventsResponse(page, pagination));
         }
     }
 }

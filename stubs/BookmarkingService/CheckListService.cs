@@ -35,7 +35,6 @@ public class CheckListService(Store store) : ICheckListServiceV2
 
     public Task<GenericListResponse<CheckListData>> GetCheckListByTenantCodeAsync(GetCheckListByTenantCodeRequest request, CallContext context = default)
     {
-        int offset = request.Offset ?? 0, limit = request.Limit ?? 25;
         lock (store.Gate)
         {
             IEnumerable<CheckListData> matches = store.CheckLists
@@ -43,11 +42,8 @@ public class CheckListService(Store store) : ICheckListServiceV2
                             && (string.IsNullOrEmpty(request.SearchTerm) || Store.Contains(c.Name, request.SearchTerm))
                             && (string.IsNullOrEmpty(request.UsedByType) || c.UsedByType == request.UsedByType))
                 .OrderBy(c => c.OrderIndex);
-            CheckListData[] page = Store.Page(matches, offset, limit, out int count);
-            return Task.FromResult(new GenericListResponse<CheckListData>(page)
-            {
-                Pagination = new Pagination { Count = count, Offset = offset, Limit = limit }
-            });
+            CheckListData[] page = Store.Page(matches, request.Offset, request.Limit, out Pagination pagination);
+            return Task.FromResult(new GenericListResponse<CheckListData>(page) { Pagination = pagination });
         }
     }
 

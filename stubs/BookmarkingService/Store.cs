@@ -87,6 +87,15 @@ public class Store
         return page;
     }
 
+    /// <summary>One page of the matches from an offset and limit that may be absent (0 and 25 then), with its pagination.</summary>
+    public static T[] Page<T>(IEnumerable<T> matches, int? offset, int? limit, out Pagination pagination)
+    {
+        pagination = new Pagination { Offset = offset ?? 0, Limit = limit ?? 25 };
+        T[] page = Page(matches, pagination.Offset.Value, pagination.Limit.Value, out int count);
+        pagination.Count = count;
+        return page;
+    }
+
     public static bool Contains(string? text, string term) => text?.Contains(term, StringComparison.OrdinalIgnoreCase) == true;
 
     /// <summary>The caller's user id, sent as a gRPC header by the gateway.</summary>
